@@ -87,9 +87,9 @@ public class Levelcomplete : MonoBehaviour {
 		
 		// Only ever raises the stored unlock count, so replaying an earlier level never locks
 		// later ones.
-		if(unlocklevel > PlayerPrefs.GetInt (gameEnum.LevelsUnlocked)){
+		if(unlocklevel > PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs)){
 			
-			PlayerPrefs.SetInt (gameEnum.LevelsUnlocked, unlocklevel);
+			PlayerPrefs.SetInt (GameEnums.TotalUnlockedLevs, unlocklevel);
 		}
 		
 		//Levelcomplete GUI Rect on start;
@@ -258,23 +258,23 @@ public class Levelcomplete : MonoBehaviour {
 		
 		if (JControlledCar.currentlevel > 2) {
 			
-			PlayerPrefs.SetString(gameEnum.Truck2UnLocked, "true");
+			PlayerPrefs.SetString(GameEnums.Truck2unlocked, "true");
 			print("Truck 2 Unlocked");
 			
 			
 		}
 		if (JControlledCar.currentlevel > 4) {
-			PlayerPrefs.SetString (gameEnum.Truck3UnLocked, "true");
+			PlayerPrefs.SetString (GameEnums.Truck3unlocked, "true");
 			print ("Truck 3 Unlocked");
 			
 		}
 		if (JControlledCar.currentlevel > 6) {
-			PlayerPrefs.SetString (gameEnum.Truck4UnLocked, "true");
+			PlayerPrefs.SetString (GameEnums.Truck4unlocked, "true");
 			print ("Truck 4 Unlocked");
 			
 		}
 		if (JControlledCar.currentlevel > 8) {
-			PlayerPrefs.SetString (gameEnum.Truck5UnLocked, "true");
+			PlayerPrefs.SetString (GameEnums.Truck5unlocked, "true");
 			print ("Truck 5 Unlocked");
 			
 		}

@@ -84,11 +84,11 @@ public class gameWinNSR : MonoBehaviour {
 		// added to the stored score on the next line.
 		showRating ();
 		// The score accumulates across levels. Replaying a level adds its score again.
-		PlayerPrefs.SetInt(gameEnum.Score, PlayerPrefs.GetInt(gameEnum.Score)+levelscore);
+		PlayerPrefs.SetInt(GameEnums.Score, PlayerPrefs.GetInt(GameEnums.Score)+levelscore);
 		// The stored unlock count only ever rises. Replaying an earlier level never lowers it.
-		if(unlocklevel>PlayerPrefs.GetInt(gameEnum.LevelsUnlocked))
+		if(unlocklevel>PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs))
 		{
-			PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, unlocklevel);
+			PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, unlocklevel);
 		}
 		
 		// Each buttoncalculations call overwrites the shared size fields. A GUITexture's

@@ -66,6 +66,8 @@ public class swipe : MonoBehaviour {
             isdown = false;
         }
 
+        changetexture.swipegear = isup;
+        changetexture.park = isright;
         print(" isdown " + isdown + " isup " +isup + " isright " + isright);
 
 	}

@@ -147,12 +147,12 @@ public class world2 : MonoBehaviour
 		rightarrow.pixelInset = new Rect (0,0,(Screen.width/22),(Screen.width/22));
 		//GUITexture
 
-		if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 4 && lock4.gameObject.activeInHierarchy) {
+		if (PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) >= 4 && lock4.gameObject.activeInHierarchy) {
 
 			_level4pos = new Vector3(0.084f,0.1f,1f);
 			print ("..................................");
 		}
-		if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 5 && lock5.gameObject.activeInHierarchy) {
+		if (PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) >= 5 && lock5.gameObject.activeInHierarchy) {
 			
 			_level5pos = new Vector3(0.504f,0.09f,1f);
 		
@@ -250,16 +250,16 @@ public class world2 : MonoBehaviour
 		}if(level1.GetScreenRect().Contains(position)){
 
 			loadGame ("level6");
-		}if(level2.GetScreenRect().Contains(position) && PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 2)
+		}if(level2.GetScreenRect().Contains(position) && PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) >= 2)
 		{
 			loadGame ("level7");
-		}if(level3.GetScreenRect().Contains(position)&& PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 3)
+		}if(level3.GetScreenRect().Contains(position)&& PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) >= 3)
 		{
 			loadGame ("level8");
-		}if(level4.GetScreenRect().Contains(position)&& PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 4)
+		}if(level4.GetScreenRect().Contains(position)&& PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) >= 4)
 		{
 			loadGame ("level9");
-		}if(level5.GetScreenRect().Contains(position)&& PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 5)
+		}if(level5.GetScreenRect().Contains(position)&& PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) >= 5)
 		{
 			loadGame ("level10");
 		}if(mgames.GetScreenRect().Contains(position)){
@@ -313,19 +313,19 @@ public class world2 : MonoBehaviour
 	/// </summary>
 	void checkLocks()
 	{
-		if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 2 && lock2.gameObject.activeInHierarchy)
+		if (PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) >= 2 && lock2.gameObject.activeInHierarchy)
 		{			
 			level2.GetComponent<GUITexture>().texture= Resources.Load("levelUnlocked2") as Texture2D;
 		}
-		if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 3 && lock3.gameObject.activeInHierarchy)
+		if (PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) >= 3 && lock3.gameObject.activeInHierarchy)
 		{			
 			level3.GetComponent<GUITexture>().texture= Resources.Load("levelUnlocked3") as Texture2D;
 		}
-		if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 4 && lock4.gameObject.activeInHierarchy)
+		if (PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) >= 4 && lock4.gameObject.activeInHierarchy)
 		{			
 			level4.GetComponent<GUITexture>().texture= Resources.Load("levelUnlocked4") as Texture2D;
 		}
-		if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 5 && lock5.gameObject.activeInHierarchy)
+		if (PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) >= 5 && lock5.gameObject.activeInHierarchy)
 		{			
 			level5.GetComponent<GUITexture>().texture= Resources.Load("levelUnlocked5") as Texture2D;
 		}

@@ -225,11 +225,11 @@ public class worldselection : MonoBehaviour {
         }
 		// The thresholds 6 and 11 must match checkLocks, or a world could open while its lock
 		// still shows, or stay shut after the lock is gone.
-		if(world2.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 6)
+		if(world2.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 6)
 		{
 			Application.LoadLevel("world2");
 		}
-		if(world3.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 11 )
+		if(world3.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 11 )
 		{
 			Application.LoadLevel("world3");
 		}
@@ -243,11 +243,11 @@ public class worldselection : MonoBehaviour {
 		
 		// The activeInHierarchy test skips objects that are already inactive. Locks are only ever
 		// hidden here, never shown again.
-		if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 6 && lock2.gameObject.activeInHierarchy)
+		if (PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 6 && lock2.gameObject.activeInHierarchy)
 		{
 			lock2.gameObject.SetActive(false);
 		}
-		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 11 && lock3.gameObject.activeInHierarchy)
+		if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 11 && lock3.gameObject.activeInHierarchy)
 		{
 			lock3.gameObject.SetActive(false);
 		}
