@@ -2,6 +2,7 @@
 // The player loop that runs them is in PlayerLoop.cs.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine {
@@ -42,6 +43,9 @@ namespace UnityEngine {
 		public T GetComponent<T> () where T : class {
 			foreach (Component c in components) if (c is T && !c.destroyed) return c as T;
 			return null;
+		}
+		public T[] GetComponents<T> () where T : class {
+			return components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray();
 		}
 		public T AddComponent<T> () where T : Component, new() {
 			T c = new T();
