@@ -12,7 +12,7 @@ public class levels : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-
+        levelcompletecheck1 = PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs);
     }
 
     // Update is called once per frame
