@@ -243,9 +243,8 @@ public class Levelcomplete : MonoBehaviour {
 		
 		
 		
-		// Submits the running "Score" total as it stands after this level's additions, not just
-		// this run.
-		Prime31.PlayGameServices.submitScore(GSConfig.LeaderBoardID,PlayerPrefs.GetInt("Score"),string.Empty);
+		// Submits the running total as it stands after this level's additions, not just this run.
+		Prime31.PlayGameServices.submitScore(GSConfig.LeaderBoardID,PlayerPrefs.GetInt(GameEnums.Score),string.Empty);
 		// Delayed by one second. acchivement checks gameConfigs.mee for null before using it.
 		Invoke("acchivement",1);
 		
@@ -282,60 +281,60 @@ public class Levelcomplete : MonoBehaviour {
 	}
 	void SaveScore()
 	{
-		// Levels 1 to 10 get fixed amounts, and level 7 adds nothing. Any other level number,
-		// including 0, gets 1000.
+		// Levels 1 to 10 get fixed amounts. Any other level number, including 0, gets 1000.
 		switch(JControlledCar.currentlevel)
 		{
 		case 1:
 
-				PlayerPrefs.SetInt("Score",PlayerPrefs.GetInt("Score")+1200);
+				PlayerPrefs.SetInt(GameEnums.Score,PlayerPrefs.GetInt(GameEnums.Score)+1200);
 	
 			break;
 		case 2:
 		
-				PlayerPrefs.SetInt("Score",PlayerPrefs.GetInt("Score")+1400);
+				PlayerPrefs.SetInt(GameEnums.Score,PlayerPrefs.GetInt(GameEnums.Score)+1400);
 			
 			break;
 		case 3:
 
-				PlayerPrefs.SetInt("Score",PlayerPrefs.GetInt("Score")+1800);
+				PlayerPrefs.SetInt(GameEnums.Score,PlayerPrefs.GetInt(GameEnums.Score)+1800);
 	
 			break;
 		case 4:
 
-				PlayerPrefs.SetInt("Score",PlayerPrefs.GetInt("Score")+2000);
+				PlayerPrefs.SetInt(GameEnums.Score,PlayerPrefs.GetInt(GameEnums.Score)+2000);
 			break;
 		case 5:
 		
-				PlayerPrefs.SetInt("Score",PlayerPrefs.GetInt("Score")+2000);
+				PlayerPrefs.SetInt(GameEnums.Score,PlayerPrefs.GetInt(GameEnums.Score)+2000);
 			
 			break;
 		case 6:
 			
-				PlayerPrefs.SetInt("Score",PlayerPrefs.GetInt("Score")+2000);
+				PlayerPrefs.SetInt(GameEnums.Score,PlayerPrefs.GetInt(GameEnums.Score)+2000);
 			
 			
 			break;
 		case 7:
 
+				PlayerPrefs.SetInt(GameEnums.Score,PlayerPrefs.GetInt(GameEnums.Score)+2000);
 			break;
 		case 8:
 			
-				PlayerPrefs.SetInt("Score",PlayerPrefs.GetInt("Score")+2000);
+				PlayerPrefs.SetInt(GameEnums.Score,PlayerPrefs.GetInt(GameEnums.Score)+2000);
 			
 			
 			break;
 		case 9:
 
-				PlayerPrefs.SetInt("Score",PlayerPrefs.GetInt("Score")+2500);
+				PlayerPrefs.SetInt(GameEnums.Score,PlayerPrefs.GetInt(GameEnums.Score)+2500);
 			break;
 		case 10:
 
-			PlayerPrefs.SetInt("Score",PlayerPrefs.GetInt("Score")+2500);
+			PlayerPrefs.SetInt(GameEnums.Score,PlayerPrefs.GetInt(GameEnums.Score)+2500);
 				break;
 			default:
 
-				PlayerPrefs.SetInt("Score",PlayerPrefs.GetInt("Score")+1000);
+				PlayerPrefs.SetInt(GameEnums.Score,PlayerPrefs.GetInt(GameEnums.Score)+1000);
 			break;
 		
 		
@@ -389,8 +388,8 @@ public class Levelcomplete : MonoBehaviour {
 
 		print("time"+_totalSecs);
 		// Exactly one draw flag is set here. Under 150 seconds gives three stars and 5000 points,
-		// and from 150 up to 250 (exclusive) gives two stars and 3000. Exactly 150, and anything
-		// from 250 up, falls to the last branch with one star and 1000 points.
+		// and from 150 up to 250 (exclusive) gives two stars and 3000. Anything from 250 up falls
+		// to the last branch with one star and 1000 points.
 		if(_totalSecs<150)
 		{
 			draw3Stars = true;
@@ -399,7 +398,7 @@ public class Levelcomplete : MonoBehaviour {
 			// Start finishes.
 			Sound_Star3.GetComponent<AudioSource>().Play();
 		}
-		else if(_totalSecs>150 && _totalSecs <250)
+		else if(_totalSecs>=150 && _totalSecs <250)
 		{
 			draw2Stars = true;
 			levelscore = 3000;
@@ -538,6 +537,7 @@ public class Levelcomplete : MonoBehaviour {
 		
 		//LEARDER BOARDS
 		if (google.GetScreenRect ().Contains (position)) {
+			GSConfig.ShowLeaderBoard();
 		}
 		
 		

@@ -251,13 +251,13 @@ public class gameWinNSR : MonoBehaviour {
 	void showRating () {
 		// The absolute value is taken, so a negative timer still rates by its magnitude.
 		_totalSecs = System.Math.Abs(JControlledCar.timeseconds);
-		// Under 150 seconds earns 3 stars and 5000 points. Strictly between 150 and 250 earns 2
-		// stars and 3000 points. Anything else earns 1 star and 1000 points, including exactly 150
-		// and exactly 250. Example: 200 seconds gives 3000, and 150 seconds gives 1000.
+		// Under 150 seconds earns 3 stars and 5000 points. From 150 up to 250 (exclusive) earns 2
+		// stars and 3000 points. Anything else earns 1 star and 1000 points, including exactly
+		// 250. Example: 150 and 200 seconds give 3000.
 		if(_totalSecs < 150){
 			draw3Stars=true;
 			levelscore = 5000;
-		}else if(_totalSecs > 150 && _totalSecs <250){
+		}else if(_totalSecs >= 150 && _totalSecs <250){
 			draw2Stars = true;
 			levelscore = 3000;
 		}else{
@@ -385,6 +385,7 @@ public class gameWinNSR : MonoBehaviour {
 		
 		if (mgames.GetScreenRect().Contains(position) && !mgamesclicked) 
 		{
+			Application.OpenURL("market://search?q=pub:Example Studio");
 		}
 		// The flag limits the store page to opening once per visit to this screen.
 		if (rateUs.GetScreenRect().Contains(position) && !rateUsclicked) 
@@ -400,11 +401,13 @@ public class gameWinNSR : MonoBehaviour {
 		
 		if (lboard.GetScreenRect().Contains(position)) 
 		{
+			GSConfig.ShowLeaderBoard();
 		}
 		
 		
 		if (achiev.GetScreenRect().Contains(position)) 
 		{
+			GSConfig.ShowAchievements();
 		}
 		
 		

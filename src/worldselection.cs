@@ -235,6 +235,7 @@ public class worldselection : MonoBehaviour {
 		}
 		if(mgames.GetScreenRect().Contains(position) && mgamesclicked == false)
 		{
+			Application.OpenURL("market://search?q=pub:Example Studio");
 		}
 	}
 	
