@@ -36,4 +36,27 @@ static class Play {
 	}
 
 	public static string Scene { get { return Application.loadedLevelName; } }
+
+	/// <summary>
+	/// Plays level n up to the start: the truck enters the first checkpoint and the start button is tapped.
+	/// </summary>
+	public static void StartLevel (int n) {
+		Run("load level" + n, "wait 0.5", "enter Cube1", "wait 3.1", "tap start", "wait 0.1");
+	}
+
+	public static GameObject Find (string name) {
+		return PlayerLoop.objects.FirstOrDefault(o => o.name == name);
+	}
+
+	public static GUITexture Gui (string name) {
+		return Find(name).GetComponent<GUITexture>();
+	}
+
+	public static JControlledCar Truck () {
+		return PlayerLoop.objects.Select(o => o.GetComponent<JControlledCar>()).First(c => c != null);
+	}
+
+	public static WheelCollider Wheel (int i) {
+		return Truck().wheels[i].col;
+	}
 }

@@ -132,6 +132,7 @@ public static class Host {
 		Transform t = g.transform;
 		Print("inspect: " + name + " active " + g.activeInHierarchy + ", tag " + g.tag + ", position " + t.position + ", eulerAngles " + t.eulerAngles + ", localScale " + t.localScale);
 		foreach (Component c in g.GetComponents<Component>()) {
+			if (c is Transform) continue;
 			List<string> fields = new List<string>();
 			for (Type type = c.GetType(); type != typeof(Component) && type != typeof(Behaviour) && type != typeof(MonoBehaviour); type = type.BaseType) {
 				foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly)) {
@@ -148,8 +149,8 @@ public static class Host {
 		if (v == null) return "null";
 		if (v is UnityEngine.Object) return (UnityEngine.Object)v ? ((UnityEngine.Object)v).name : "destroyed";
 		if (v is float) return ((float)v).ToString("0.##", invariant);
-		if (v is string || v.GetType().IsPrimitive || v.GetType().IsEnum || v.GetType().Namespace == "UnityEngine") return v.ToString();
 		if (v is Array) return "[" + string.Join(", ", ((Array)v).Cast<object>().Select(Value)) + "]";
+		if (v is string || v.GetType().IsPrimitive || v.GetType().IsEnum || v.GetType().Namespace == "UnityEngine") return v.ToString();
 		return "{" + string.Join(", ", v.GetType().GetFields().Select(f => f.Name + " " + Value(f.GetValue(v)))) + "}";
 	}
 }

@@ -63,7 +63,11 @@ public static class Scenes {
 		GameObject exit = Obj("ExitPageObj", -1700, 0, 0);
 		Gui("Title", 760, 148);
 		Guis("carText", "PlayBtn", "SettingsBtn", "mgames", "help", "lBoard", "Achivements", "Google");
-		Obj("menu").AddComponent<menu>().ExitPageObj = exit;
+		menu screen = Obj("menu").AddComponent<menu>();
+		screen.ExitPageObj = exit;
+		foreach (string answer in new[] { "Yes", "No" }) {
+			Child(Gui(answer, answer == "Yes" ? 0.4f : 0.55f, 0.5f, 2), exit).gameObject.AddComponent<ExitButton>().screen = screen;
+		}
 		type3Script icon = Obj("type3Script", 2, 1, 0).AddComponent<type3Script>();
 		icon.MGIcon = Obj("MGIcon", 2, 1, 0);
 		icon.type3Spark1 = Obj("type3Spark1", 2, 1, 0);
@@ -224,5 +228,16 @@ public static class Scenes {
 
 	static void Backs (params string[] names) {
 		foreach (string name in names) Gui(name, 0, 0, 0);
+	}
+}
+
+/// <summary>
+/// A button of the menu's exit panel, as the scene's UI wires it: a tap calls ButtonActions with its name.
+/// </summary>
+public class ExitButton : MonoBehaviour {
+	public menu screen;
+
+	void OnMouseDown () {
+		screen.ButtonActions(name);
 	}
 }

@@ -10,6 +10,8 @@ using System.Reflection;
 namespace UnityEngine {
 	public static class PlayerLoop {
 		public const float frame = 0.02f;
+		/// <summary>What the sum of frames may fall short of a due time by, and still be on it.</summary>
+		const float due = 0.001f;
 		/// <summary>The host's scenes by name; a load matches the name case-insensitively.</summary>
 		public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		/// <summary>The objects of the loaded scene.</summary>
@@ -105,13 +107,13 @@ namespace UnityEngine {
 			messages.Clear();
 			CallAll("Update");
 			foreach (Coroutine i in invokes.ToArray()) {
-				if (i.until > Time.time) continue;
+				if (i.until > Time.time + due) continue;
 				invokes.Remove(i);
 				if (i.owner) Call(i.owner, i.method);
 			}
 			foreach (Coroutine r in routines.ToArray()) {
 				if (!r.owner || !r.owner.gameObject.activeInHierarchy) { routines.Remove(r); continue; }
-				if (r.until <= Time.time && r.frame < Time.frameCount && !Step(r)) routines.Remove(r);
+				if (r.until <= Time.time + due && r.frame < Time.frameCount && !Step(r)) routines.Remove(r);
 			}
 			drawnButtons = new List<KeyValuePair<Rect, string>>();
 			drawnLabels = new List<KeyValuePair<Rect, string>>();
