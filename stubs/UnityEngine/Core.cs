@@ -100,10 +100,7 @@ namespace UnityEngine {
 			get { return parent == null ? localRotation : parent.rotation * localRotation; }
 			set { localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value; }
 		}
-		public Vector3 eulerAngles {
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 		public void LookAt (Transform target) {
 			rotation = Quaternion.LookRotation(target.position - position, Vector3.up);
 		}

@@ -50,8 +50,6 @@ namespace UnityEngine {
 		public override bool Equals (object o) { return o is Vector3 && this == (Vector3)o; }
 		public override int GetHashCode () { return x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode(); }
 		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
-		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
-		public static float Dot (Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross (Vector3 a, Vector3 b) {
 			return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		}
@@ -70,7 +68,6 @@ namespace UnityEngine {
 		public static Quaternion Euler (float x, float y, float z) {
 			return Axis(Vector3.up, y) * Axis(new Vector3(1, 0, 0), x) * Axis(Vector3.forward, z);
 		}
-		public static Quaternion Euler (Vector3 e) { return Euler(e.x, e.y, e.z); }
 		public Vector3 eulerAngles {
 			get {
 				float m12 = 2 * (y * z - w * x), m02 = 2 * (x * z + w * y), m22 = 1 - 2 * (x * x + y * y);
@@ -137,14 +134,12 @@ namespace UnityEngine {
 			float x0 = Math.Min(x, x + width), y0 = Math.Min(y, y + height);
 			return p.x >= x0 && p.x < x0 + Math.Abs(width) && p.y >= y0 && p.y < y0 + Math.Abs(height);
 		}
-		public bool Contains (Vector3 p) { return Contains((Vector2)p); }
 		public override string ToString () { return Format.Of("(x:{0}, y:{1}, width:{2}, height:{3})", x, y, width, height); }
 	}
 
 	public struct Color {
 		public float r, g, b, a;
 		public Color (float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public Color (float r, float g, float b) : this(r, g, b, 1) { }
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 		public override string ToString () { return Format.Of("RGBA({0}, {1}, {2}, {3})", r, g, b, a); }
 	}
