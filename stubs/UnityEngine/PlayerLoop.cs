@@ -245,7 +245,7 @@ namespace UnityEngine {
 		}
 
 		/// <summary>The active GUITexture under the point that lies in front (largest z; the later one on a tie).</summary>
-		public static GUITexture Topmost (Vector2 point) {
+		static GUITexture Topmost (Vector2 point) {
 			GUITexture top = null;
 			foreach (GameObject g in objects.ToArray()) {
 				GUITexture t = g.GetComponent<GUITexture>();

@@ -47,7 +47,7 @@ namespace UnityEngine {
 		public static Touch[] touches { get { return (Touch[])touchList.Clone(); } }
 
 		/// <summary>The key of a name such as "page up" or "g"; an unknown name throws, as the engine does.</summary>
-		public static KeyCode Key (string name) {
+		static KeyCode Key (string name) {
 			KeyCode key;
 			if (!Enum.TryParse(name.Replace(" ", ""), true, out key)) throw new ArgumentException("Input Key named: " + name + " is unknown");
 			return key;
