@@ -52,7 +52,7 @@ public class JControlledCar : JCar {
 	public static float totalScoreNsr;
 
 	/// <summary>
-	/// Static and not reset in Awake, so the value carries over scene loads.
+	/// Static so other scripts can read it. Awake clears it, so each level waits for its own start tap.
 	/// </summary>
 	public static bool started;
 
@@ -72,6 +72,7 @@ public class JControlledCar : JCar {
 	void Awake() {
 		camview = 1;	// default camera value...
 		destmove = false;
+		started = false;
 		pausesymbol = GameObject.Find ("pause").GetComponent<GUITexture>();		// to set texture with  script
 		pausesymbol.pixelInset = new Rect (0, 0, Screen.width / 16, Screen.width / 16);
 		pausesymbol.gameObject.SetActive (false);

@@ -89,6 +89,9 @@ public class EndTests {
 
 		Play.Run("tap retry", "wait 0.1");
 		Assert.Equal("level10", Play.Scene);
+		// The level played before does not count as started here: its start button comes back.
+		Play.Run("enter Cube1", "wait 3.1");
+		Assert.NotNull(GameObject.Find("start"));
 		Play.Run("load Gamewin", "wait 3", "tap home", "wait 0.1");
 		Assert.Equal("Menu", Play.Scene);
 		JControlledCar.currentlevel = 4;
