@@ -187,6 +187,9 @@ public class gameWinNSR : MonoBehaviour {
 		buttoncalculations(star3.gameObject.GetComponent<GUITexture>().pixelInset.width,star3.gameObject.GetComponent<GUITexture>().pixelInset.height,
 		                   1280,480);
 		star3.pixelInset = new Rect(Screen.width/4.4f,Screen.height/2.1f,Screen.width/ydashval, Screen.width /zval);
+		// Only the stars that showRating gave stay shown.
+		star2.gameObject.SetActive(draw2Stars || draw3Stars);
+		star3.gameObject.SetActive(draw3Stars);
 		
 		
 		

@@ -58,6 +58,10 @@ public class EndTests {
 		Play.Run("load " + scene);
 		Assert.Equal(score, scene == "Gamewin" ? gameWinNSR.levelscore : Levelcomplete.levelscore);
 		if (scene == "levelcomplete") Assert.True(Play.Logged("audio: Sound_Star" + (score / 2000 + 1) + " plays"));
+		else {
+			Assert.Equal(score > 1000, GameObject.Find("2star") != null);
+			Assert.Equal(score > 3000, GameObject.Find("3star") != null);
+		}
 	}
 
 	[Fact]
