@@ -247,19 +247,19 @@ public class world2 : MonoBehaviour
 		if(home.GetScreenRect().Contains(position)){
 
 			Application.LoadLevel ("Menu");
-		}if(level1.GetScreenRect().Contains(position)){
+		}if(level1.GetScreenRect().Contains(position) && level1.gameObject.activeInHierarchy){
 
 			loadGame ("level6");
-		}if(level2.GetScreenRect().Contains(position) && PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) >= 2)
+		}if(level2.GetScreenRect().Contains(position) && level2.gameObject.activeInHierarchy && PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) >= 2)
 		{
 			loadGame ("level7");
-		}if(level3.GetScreenRect().Contains(position)&& PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) >= 3)
+		}if(level3.GetScreenRect().Contains(position)&& level3.gameObject.activeInHierarchy && PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) >= 3)
 		{
 			loadGame ("level8");
-		}if(level4.GetScreenRect().Contains(position)&& PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) >= 4)
+		}if(level4.GetScreenRect().Contains(position)&& level4.gameObject.activeInHierarchy && PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) >= 4)
 		{
 			loadGame ("level9");
-		}if(level5.GetScreenRect().Contains(position)&& PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) >= 5)
+		}if(level5.GetScreenRect().Contains(position)&& level5.gameObject.activeInHierarchy && PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) >= 5)
 		{
 			loadGame ("level10");
 		}if(mgames.GetScreenRect().Contains(position)){

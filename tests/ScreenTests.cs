@@ -80,6 +80,9 @@ public class ScreenTests {
 		Play.Run("tap Rightarrow");
 		Assert.Null(GameObject.Find("level1"));
 		Assert.NotNull(GameObject.Find("lock4"));
+		Vector2 hidden = Play.Gui("level1").GetScreenRect().center;
+		Play.Run(System.FormattableString.Invariant($"click {hidden.x} {hidden.y}"), "wait 0.1");
+		Assert.Equal("world2", Play.Scene);
 		Play.Run("tap level4", "wait 0.1");
 		Assert.Equal("world2", Play.Scene);
 		Play.Run("tap Leftarrow");
