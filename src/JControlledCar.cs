@@ -482,7 +482,7 @@ public class JControlledCar : JCar {
 
 	void MovementControl(Vector2 position)
 	{
-		if(pausesymbol.GetScreenRect().Contains(position))
+		if(pausesymbol.GetScreenRect().Contains(position) && pausesymbol.gameObject.activeInHierarchy)
 		{
 			pausebg.gameObject.SetActive(true);
 			// Pausing freezes time and mutes all audio.

@@ -13,6 +13,9 @@ public class LevelTests {
 		Assert.True(truck.GetComponent<Rigidbody>().isKinematic);
 		Assert.Null(GameObject.Find("NewPlayareabtns"));
 		Assert.Null(GameObject.Find("pause"));
+		Vector2 pause = Play.Gui("pause").GetScreenRect().center;
+		Play.Run(System.FormattableString.Invariant($"click {pause.x} {pause.y}"));
+		Assert.Equal(1, Time.timeScale);
 
 		Play.Run("enter Cube1", "wait 2.9");
 		Assert.Null(GameObject.Find("start"));
