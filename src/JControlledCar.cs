@@ -224,6 +224,11 @@ public class JControlledCar : JCar {
 		driver = GameObject.Find ("Driverposition");
 		drivepos = driver.transform.position;
 		driverrotation = transform.rotation;
+		// Taps are read in Update, which runs once a frame; FixedUpdate may run zero or several times.
+		if(Input.GetMouseButtonDown(0))
+		{
+			MovementControl((Vector2)Input.mousePosition);
+		}
 	}
 
 	void FixedUpdate() {
@@ -285,13 +290,6 @@ public class JControlledCar : JCar {
 			}
 		HandleMotor (steering, motor);
 			
-		// Once pause sets timeScale to 0, FixedUpdate stops running, so resuming cannot be read
-		// here.
-		if(Input.GetMouseButtonDown(0))
-		{
-			MovementControl((Vector2)Input.mousePosition);
-		}
-
 		if(showStart)
 		{
 			// Keeps the truck frozen while the start button is pending. Only the start tap clears
