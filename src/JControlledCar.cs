@@ -237,8 +237,8 @@ public class JControlledCar : JCar {
 		steeringangle = steerworking.wheelAngle;
 		isreverse = changetexture.swipegear;
 		ispark = changetexture.park;
-		// The sign is flipped so the timer reads positive.
-		timeseconds = (-newsmoothfollow.roundedRestSeconds);
+		// Seconds taken since the countdown was reset at the start tap, which the end screens rate.
+		timeseconds = (Time.time - newsmoothfollow.startTime);
 
 	
 		float motor=0;

@@ -82,7 +82,8 @@ public class EndTests {
 		Play.StartLevel(10);
 		Play.Run("collide Destination", "wait 3");
 		Assert.Equal("Gamewin", Play.Scene);
-		Assert.Equal(1000, PlayerPrefs.GetInt(GameEnums.Score));
+		// Rated by the seconds taken, not those left: a quick finish earns three stars.
+		Assert.Equal(5000, PlayerPrefs.GetInt(GameEnums.Score));
 		Assert.Equal(11, PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs));
 		Play.Run("tap completetext", "tap completetext", "tap lBorad", "tap Achievements", "tap mgames", "tap InviteFb");
 		Assert.Single(PlayerLoop.lines.FindAll(l => l.StartsWith("url: market://details")));
