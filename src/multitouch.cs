@@ -45,8 +45,8 @@ public class multitouch : MonoBehaviour {
 		}
 	
 		void Update () {
-			// The flags are cleared every frame and set again only while a touch or key is held.
-			// They therefore mean "pressed this frame".
+			// The flags are cleared every frame and set again only while a touch, the mouse button or
+			// a key is held. They therefore mean "held this frame".
 			accelG = false;
 			deAccelG = false;
 
@@ -55,7 +55,7 @@ public class multitouch : MonoBehaviour {
 				MovementControl(Input.touches[i].position);
 			}
 		
-			if (Input.GetMouseButtonDown(0))
+			if (Input.GetMouseButton(0))
 			{
 				MovementControl(Input.mousePosition);
 			}

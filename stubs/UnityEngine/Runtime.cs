@@ -32,7 +32,7 @@ namespace UnityEngine {
 
 	/// <summary>Mouse, keys and touches as the host sets them for the coming frame.</summary>
 	public static class Input {
-		internal static bool down, up;
+		internal static bool down, up, held;
 		static Vector3 mouse;
 		static HashSet<KeyCode> keysDown = new HashSet<KeyCode>(), keysHeld = new HashSet<KeyCode>();
 		static Touch[] touchList = new Touch[0];
@@ -40,6 +40,7 @@ namespace UnityEngine {
 		public static bool multiTouchEnabled { get; set; }
 		public static Vector3 mousePosition { get { return mouse; } }
 		public static bool GetMouseButtonDown (int button) { return button == 0 && down; }
+		public static bool GetMouseButton (int button) { return button == 0 && held; }
 		public static bool GetKey (KeyCode key) { return keysHeld.Contains(key); }
 		public static bool GetKeyDown (KeyCode key) { return keysDown.Contains(key); }
 		public static bool GetKeyDown (string name) { return GetKeyDown(Key(name)); }
@@ -52,15 +53,15 @@ namespace UnityEngine {
 			if (!Enum.TryParse(name.Replace(" ", ""), true, out key)) throw new ArgumentException("Input Key named: " + name + " is unknown");
 			return key;
 		}
-		public static void Press (Vector2 point) { mouse = point; down = true; }
-		public static void Release (Vector2 point) { mouse = point; up = true; }
+		public static void Press (Vector2 point) { mouse = point; down = true; held = true; }
+		public static void Release (Vector2 point) { mouse = point; up = true; held = false; }
 		public static void Hold (KeyCode key, bool pressed) {
 			if (pressed && keysHeld.Add(key)) keysDown.Add(key);
 			if (!pressed) keysHeld.Remove(key);
 		}
 		public static void SetTouches (params Touch[] list) { touchList = list; }
 		internal static void EndFrame () { down = false; up = false; keysDown.Clear(); }
-		internal static void Clear () { EndFrame(); keysHeld.Clear(); touchList = new Touch[0]; mouse = Vector3.zero; }
+		internal static void Clear () { EndFrame(); held = false; keysHeld.Clear(); touchList = new Touch[0]; mouse = Vector3.zero; }
 	}
 
 	public static class PlayerPrefs {
