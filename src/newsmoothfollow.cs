@@ -243,7 +243,8 @@ void FixedUpdate ()
 			// 100 - 38.4 = 61.6.
 			restSeconds =countDownSeconds - t ;
 			
-			if(restSeconds == 60)
+			// roundedRestSeconds still holds the last pass's value, so this holds on one pass only.
+			if(restSeconds <= 60 && roundedRestSeconds > 60)
 			{
 				
 				print("One Minute Left");

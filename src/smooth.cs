@@ -95,7 +95,8 @@ public class smooth : MonoBehaviour {
         
 		restSeconds = countDownSeconds - t;
 	
-		if(restSeconds==60){
+		// roundedRestSeconds still holds the last pass's value, so this holds on one pass only.
+		if(restSeconds<=60 && roundedRestSeconds>60){
 			print("One Minute Left");
 		}
 		// Rounded up, so 59.2 s left shows 01:00. Abs keeps negative values readable after time
@@ -105,7 +106,7 @@ public class smooth : MonoBehaviour {
 		displayMinutes=Mathf.Abs(roundedRestSeconds/60);	
 		text = string.Format("{0:00}:{1:00}",displayMinutes,displaySeconds);
 		
-		GUI.Label(new Rect(Screen.width/2-100,Screen.height/20, 100,50), text);
+		GUI.Label(new Rect(Screen.width/2-100,Screen.height/20, 100,50), text, count);
 
 	}
 	/// <summary>
