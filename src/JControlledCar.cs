@@ -227,7 +227,7 @@ public class JControlledCar : JCar {
 		// Taps are read in Update, which runs once a frame; FixedUpdate may run zero or several times.
 		if(Input.GetMouseButtonDown(0))
 		{
-			MovementControl((Vector2)Input.mousePosition);
+			MovementControl(Input.mousePosition);
 		}
 	}
 

@@ -237,7 +237,7 @@ public class gameWinNSR : MonoBehaviour {
 			// GetScreenRect uses.
 			if (Input.GetMouseButtonDown (0)) {
 				
-				MovementControl ((Vector2)Input.mousePosition);
+				MovementControl (Input.mousePosition);
 			}
 		// sca restarts at 6 every frame, so it reaches zero only once Time.time, measured from app
 		// start, is at least 6 seconds. From then on scoreDelay stays true.

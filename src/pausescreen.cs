@@ -85,21 +85,21 @@ public class pausescreen : MonoBehaviour {
 	/// proportions.
 	/// </summary>
 	void xfun(float buttonwidth,float buttonheight){
-		xval=(float)buttonwidth/buttonheight;
+		xval=buttonwidth/buttonheight;
 	}
 	/// <summary>
 	/// Scales the authored width from a 1280-wide reference down to a 480 reference; a 256 px
 	/// button gives 256*480/1280 = 96.
 	/// </summary>
 	void xdashfun(float buttonwidth,float pageres,float minscreen){
-		xdashval = (float)(buttonwidth * minscreen)/pageres;
+		xdashval = buttonwidth * minscreen/pageres;
 	}
 	/// <summary>
 	/// How many button widths fit across 480; with 96 this gives 5, so the drawn width is
 	/// Screen.width/5.
 	/// </summary>
 	void ydashfun(float minscreen,float xdashval){
-		ydashval = (float)minscreen/xdashval;
+		ydashval = minscreen/xdashval;
 	}
 	/// <summary>
 	/// Multiplies by the aspect ratio so Screen.width/zval is the matching height; a 256x128 button

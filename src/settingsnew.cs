@@ -148,13 +148,13 @@ public class settingsnew : MonoBehaviour {
 		Debug.Log("Shared Successfully");
 	}
 	void xfun(float buttonwidth,float buttonheight){
-		xval=(float)buttonwidth/buttonheight;
+		xval=buttonwidth/buttonheight;
 	}
 	void xdashfun(float buttonwidth,float pageres,float minscreen){
-		xdashval = (float)(buttonwidth * minscreen)/pageres;
+		xdashval = buttonwidth * minscreen/pageres;
 	}
 	void ydashfun(float minscreen,float xdashval){
-		ydashval = (float)minscreen/xdashval;
+		ydashval = minscreen/xdashval;
 	}
 	void zfun(){
 		zval = xval * ydashval;

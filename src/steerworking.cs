@@ -14,8 +14,8 @@ public class steerworking : MonoBehaviour {
 	int touchId = -1;
 	void Start () {
 		wheelBeingHeld = false;
-		wheelPosition = new Rect(Screen.width/22,(float)Screen.height/1.7f
-		, (float)Screen.width /4.5f, (float)Screen.width /4.5f);
+		wheelPosition = new Rect(Screen.width/22,Screen.height/1.7f
+		, Screen.width /4.5f, Screen.width /4.5f);
 		// GUI rects measure y from the top but touches measure from the bottom, so the centre's y
 		// is flipped into touch space.
 		wheelCenter = new Vector2(wheelPosition.x + wheelPosition.width * 0.5f, Screen.height - wheelPosition.y - wheelPosition.height * 0.5f);

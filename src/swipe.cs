@@ -46,7 +46,7 @@ public class swipe : MonoBehaviour {
         if (pos1.x - pos2.x < -80 && isup == false)
         {
             print("right");
-            gear.pixelInset = new Rect(gear.pixelInset.height/1f, (-gear.pixelInset.height) / 1.5f, Screen.width / 10, Screen.width / 10);
+            gear.pixelInset = new Rect(gear.pixelInset.height, (-gear.pixelInset.height) / 1.5f, Screen.width / 10, Screen.width / 10);
             isright = true;
         }
 
@@ -61,7 +61,7 @@ public class swipe : MonoBehaviour {
         if (pos1.y - pos2.y < -80 && isright == false)
         {
             print("up");
-            gear.pixelInset = new Rect(0, (gear.pixelInset.height) / 1f, Screen.width / 10, Screen.width / 10);
+            gear.pixelInset = new Rect(0, gear.pixelInset.height, Screen.width / 10, Screen.width / 10);
             isup = true;
             isdown = false;
         }
