@@ -90,8 +90,7 @@ public class JControlledCar : JCar {
 			levelname = Application.loadedLevelName;
 			// The scene name must have an integer after its first five characters, or int.Parse
 			// throws.
-			string index1 = levelname.Substring(5);
-			currentlevel = int.Parse(index1);
+			currentlevel = int.Parse(levelname.Substring(5));
 		showArr = GameObject.Find ("arw01ToBeHide");
 		if(currentlevel == 4 || currentlevel==10)
 		{
@@ -262,8 +261,7 @@ public class JControlledCar : JCar {
 		{
 							// motor is still 0 here, so braking acts through the drag of 5. That
 							// drag stays until accelerating sets it back to 0.7.
-							float minusvalue = motor/4;
-							motor -= minusvalue;
+							motor -= motor/4;
 					gameObject.GetComponent<Rigidbody>().drag = 5;
 			}
 			// Clamped to ±100, then divided by 95, so the result can reach ±1.05 with the sign
