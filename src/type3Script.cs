@@ -11,7 +11,7 @@ public class type3Script : MonoBehaviour {
 	public GameObject type3Spark2;
 	public GameObject MGIcon;
 	
-	private float sparkMoveSpeed;
+	private float sparkMoveTime;
 	
 	private float posX;
 	private float posY;
@@ -25,9 +25,8 @@ public class type3Script : MonoBehaviour {
 	print("pos::"+posX+"::"+posY);
 	
 	scaleOut();
-	// This is a duration in seconds, not a speed. It must be set before moveTo1, because it is
-	// also the Invoke delay.
-	sparkMoveSpeed=1;
+	// Set before moveTo1, which also uses it as the Invoke delay.
+	sparkMoveTime=1;
 	moveTo1();
 	
 	}
@@ -54,34 +53,34 @@ public class type3Script : MonoBehaviour {
 	
 	/// <summary>
 	/// The cycle is moveTo1, moveTo2, moveTo3, moveTo4, then back to moveTo1. Each step schedules
-	/// the next when its own tween ends, so one lap takes 3 × sparkMoveSpeed (3 s at 1).
+	/// the next when its own tween ends, so one lap takes 3 × sparkMoveTime (3 s at 1).
 	/// </summary>
 	public void moveTo1(){
-	Invoke("moveTo2",sparkMoveSpeed);//calling recursively
-	iTween.MoveTo(type3Spark1, iTween.Hash("x",posX-1.18f , "time", sparkMoveSpeed, "easetype", iTween.EaseType.linear));
-	iTween.MoveTo(type3Spark2, iTween.Hash("x",posX+1.13f , "time", sparkMoveSpeed, "easetype", iTween.EaseType.linear));
+	Invoke("moveTo2",sparkMoveTime);//calling recursively
+	iTween.MoveTo(type3Spark1, iTween.Hash("x",posX-1.18f , "time", sparkMoveTime, "easetype", iTween.EaseType.linear));
+	iTween.MoveTo(type3Spark2, iTween.Hash("x",posX+1.13f , "time", sparkMoveTime, "easetype", iTween.EaseType.linear));
 	
 	
 	
 	}
 	public void moveTo2(){
-	Invoke("moveTo3",sparkMoveSpeed/2);//calling recursively
-	iTween.MoveTo(type3Spark1, iTween.Hash("y",posY+0.48f , "time", sparkMoveSpeed/2, "easetype", iTween.EaseType.linear));
-	iTween.MoveTo(type3Spark2, iTween.Hash("y",posY+0.48f , "time", sparkMoveSpeed/2, "easetype", iTween.EaseType.linear));
+	Invoke("moveTo3",sparkMoveTime/2);//calling recursively
+	iTween.MoveTo(type3Spark1, iTween.Hash("y",posY+0.48f , "time", sparkMoveTime/2, "easetype", iTween.EaseType.linear));
+	iTween.MoveTo(type3Spark2, iTween.Hash("y",posY+0.48f , "time", sparkMoveTime/2, "easetype", iTween.EaseType.linear));
 	
 	
 	}
 	public void moveTo3(){
-	Invoke("moveTo4",sparkMoveSpeed);//calling recursively
-	iTween.MoveTo(type3Spark1, iTween.Hash("x", posX+1.13f , "time", sparkMoveSpeed, "easetype", iTween.EaseType.linear));
-	iTween.MoveTo(type3Spark2, iTween.Hash("x", posX-1.18f , "time", sparkMoveSpeed, "easetype", iTween.EaseType.linear));
+	Invoke("moveTo4",sparkMoveTime);//calling recursively
+	iTween.MoveTo(type3Spark1, iTween.Hash("x", posX+1.13f , "time", sparkMoveTime, "easetype", iTween.EaseType.linear));
+	iTween.MoveTo(type3Spark2, iTween.Hash("x", posX-1.18f , "time", sparkMoveTime, "easetype", iTween.EaseType.linear));
 	
 	
 	}
 	public void moveTo4(){
-	Invoke("moveTo1",sparkMoveSpeed/2);//calling recursively
-	iTween.MoveTo(type3Spark1, iTween.Hash("y", posY+1.25f , "time", sparkMoveSpeed/2, "easetype", iTween.EaseType.linear));
-	iTween.MoveTo(type3Spark2, iTween.Hash("y", posY+1.25f , "time", sparkMoveSpeed/2, "easetype", iTween.EaseType.linear));
+	Invoke("moveTo1",sparkMoveTime/2);//calling recursively
+	iTween.MoveTo(type3Spark1, iTween.Hash("y", posY+1.25f , "time", sparkMoveTime/2, "easetype", iTween.EaseType.linear));
+	iTween.MoveTo(type3Spark2, iTween.Hash("y", posY+1.25f , "time", sparkMoveTime/2, "easetype", iTween.EaseType.linear));
 	
 	
 	}
