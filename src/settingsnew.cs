@@ -13,7 +13,7 @@ public class settingsnew : MonoBehaviour {
 	private GUITexture mute = null;
 	private GUITexture title = null;
 	private GUITexture mgames = null;
-	private GUITexture fb = null;
+	private GUITexture setting = null;
 	private GUITexture lvltext = null;
 	private GUITexture googlePlusText = null;
 	private GUITexture copyright;
@@ -95,11 +95,11 @@ public class settingsnew : MonoBehaviour {
 						   1280,480);
 						   googlePlusText.pixelInset = new Rect(0.00f,0.00f,
 						   (Screen.width)/ydashval,(Screen.width)/zval);
-		fb = GameObject.Find("setting").GetComponent<GUITexture>();		
-		buttoncalculations(fb.gameObject.GetComponent<GUITexture>().pixelInset.width,
-						   fb.gameObject.GetComponent<GUITexture>().pixelInset.height,
+		setting = GameObject.Find("setting").GetComponent<GUITexture>();		
+		buttoncalculations(setting.gameObject.GetComponent<GUITexture>().pixelInset.width,
+						   setting.gameObject.GetComponent<GUITexture>().pixelInset.height,
 						   1280,480);
-						   fb.pixelInset = new Rect(0.00f,0.00f,
+						   setting.pixelInset = new Rect(0.00f,0.00f,
 						   (Screen.width)/ydashval,(Screen.width)/zval);
 		// These elements are sized straight from screen fractions, so unlike the buttons above
 		// they stretch when the aspect ratio changes.
