@@ -66,7 +66,7 @@ public class Levelcomplete : MonoBehaviour {
 	
 
 		// SaveScore adds the fixed per-level bonus first. showRating then sets levelscore, which
-		// line 82 adds, so showRating must run before that line.
+		// the line after its call adds to the stored total.
 		SaveScore ();
 
 		
